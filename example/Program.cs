@@ -95,7 +95,7 @@ for (int frame = 1; frame <= 600; frame++) {
 	if (frame == 60) Object.Instantiate(boss, new Vector3(7, 2, 0), Quaternion.identity);
 	if (frame % 8 == 0) Object.Instantiate(frame % 24 == 0 ? special : ball, new Vector3(-1, heights[frame / 8 % 5], 0), Quaternion.identity);
 	Engine.Frame();
-	if (frame % 90 == 0) {
+	if (frame % 100 == 0) {
 		var names = Engine.scene.GroupBy(g => g.name.Replace("(Clone)", "")).Select(g => g.Key + " " + g.Count());
 		System.Console.WriteLine($"{Time.timeSinceLevelLoad:0}s: score {score.b}, boss health {bossBee.health}, bar width {bar.pixelInset.width:0.0}; {string.Join(", ", names)}");
 	}
