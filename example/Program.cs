@@ -11,7 +11,6 @@ var camera = new GameObject("Main Camera");
 var menu = camera.AddComponent<mainMenuScript>();
 menu.cam = camera.AddComponent<Camera>();
 menu.helpTexture = new Texture2D();
-menu.displayLoading = false;
 Body(new GameObject("playGame"), 640, 400, 100, false);
 Body(new GameObject("Exit"), 640, 250, 100, false);
 Engine.Frame();

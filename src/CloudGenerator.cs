@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Moves its own y to a random cloud height, spawns a copy of prefab1 there, then drops back to 2.7
-/// and flips or squashes the copy's scale.
+/// and may flip the copy on each axis.
 /// </summary>
 [System.Serializable]
 public class CloudGenerator : MonoBehaviour {
@@ -33,12 +33,12 @@ Vector3 stoneLocation = transform.position;
 stoneLocation.y=heightCorrectingValue;
 transform.position=stoneLocation;
 
-float randomValueOfX = stone.transform.localScale.x* Random.Range (-1, 1);
+float randomValueOfX = stone.transform.localScale.x* (Random.Range (0, 2) * 2 - 1);
 Vector3  randomValueOfXposition = stone.transform.localScale;
 randomValueOfXposition.x=randomValueOfX;
 stone.transform.localScale=randomValueOfXposition;
 
-float randomValueOfY = stone.transform.localScale.y* Random.Range (-1, 1);
+float randomValueOfY = stone.transform.localScale.y* (Random.Range (0, 2) * 2 - 1);
 Vector3  randomValueOfYposition = stone.transform.localScale;
 randomValueOfYposition.y=randomValueOfY;
 stone.transform.localScale=randomValueOfYposition;

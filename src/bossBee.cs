@@ -45,6 +45,7 @@ public virtual void Update() {
 			Instantiate(explosion, transform.position, transform.rotation);
 			}	
 		
+		GetComponent<Renderer>().material.color = Color.Lerp (GetComponent<Renderer>().material.color,Color.white,Time.deltaTime);
 		//spriteAnimation
 		int index = (int)(Time.time * framesPerSecond);
 		// Same sprite sheet stepping as beeEnemy: frame index wraps over uvAnimationTileX *
@@ -76,9 +77,8 @@ public virtual void Update() {
                    		         Destroy(incoming.gameObject);                    
                    	         	 score.b+=10;
                    	         	 health--;
-								// Lerp clamps t to 0..1, so once Time.time passes 1 this yields
-								// plain white.
-								GetComponent<Renderer>().material.color = Color.Lerp (Color.red,Color.white,Time.time);
+								// A hit turns the boss red; Update fades it back to white.
+								GetComponent<Renderer>().material.color = Color.red;
 			}		else if(incoming.gameObject.tag == "greenBallSpecial") {
 									Instantiate(explosion, transform.position, Quaternion.identity);
                      		         Destroy(incoming.gameObject);

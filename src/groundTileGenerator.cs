@@ -14,6 +14,7 @@ public float instantiateSpeed = 1;
 public float startDelay = 3;
 
 public virtual void Start() {
+	generatedTile=tile1;
     
 	InvokeRepeating("newOne", startDelay, instantiateSpeed);
 }
@@ -21,7 +22,7 @@ public virtual void Start() {
 
 public virtual void newOne() {
 	// Integer Range excludes 11, so values run 0 to 10; 0 matches no case and reuses the previous
-	// tile.
+	// tile, tile1 at first.
 	int randomValueOfGround = Mathf.RoundToInt(Random.Range(0, 11));
 	switch (randomValueOfGround) {
 	// tile1 takes 4 of the 11 values and tile2 takes 3, so plain ground is most common.

@@ -4,7 +4,7 @@ using UnityEngine;
 public class mainMenuScript : MonoBehaviour {
 public Camera cam;
 public Texture2D helpTexture;
-public bool displayLoading = true;
+public bool displayLoading = false;
 
 /// <summary>
 /// Clicks are tested on mouse release with a physics raycast, so buttons need colliders.

@@ -74,7 +74,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void CloudsComeAfterTheDelayAtCloudHeightFlippedOrFlat() {
+	public void CloudsComeAfterTheDelayAtCloudHeightFlippedOrNot() {
 		var cloud = Engine.Prefab("cloud");
 		cloud.transform.localScale = new Vector3(2, 3, 1);
 		var generator = new GameObject("clouds").AddComponent<CloudGenerator>();
@@ -85,8 +85,8 @@ public class GameTests {
 		Assert.Equal(6, Count("cloud"));
 		Assert.All(Engine.scene.Where(g => g.name == "cloud(Clone)"), c => {
 			Assert.InRange(c.transform.position.y, 2.62f, 4.00f);
-			Assert.Contains(c.transform.localScale.x, new[] { -2f, 0f });
-			Assert.Contains(c.transform.localScale.y, new[] { -3f, 0f });
+			Assert.Contains(c.transform.localScale.x, new[] { -2f, 2f });
+			Assert.Contains(c.transform.localScale.y, new[] { -3f, 3f });
 		});
 		Assert.Equal(2.7f, generator.transform.position.y);
 	}
@@ -314,7 +314,6 @@ public class GameTests {
 		var camera = new GameObject("camera");
 		var menu = camera.AddComponent<mainMenuScript>();
 		menu.cam = camera.AddComponent<Camera>();
-		menu.displayLoading = false;
 		var target = new GameObject(button);
 		target.transform.position = new Vector3(100, 100, 0);
 		target.transform.localScale = new Vector3(50, 50, 1);
