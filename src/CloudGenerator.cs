@@ -25,23 +25,23 @@ transform.position=cloudLocation;
 
 
 
-    GameObject stone = (GameObject)Instantiate(prefab1, transform.position, transform.rotation);
+    GameObject cloud = (GameObject)Instantiate(prefab1, transform.position, transform.rotation);
 
 // The generator is moved back to y = 2.7 after every spawn.
 float heightCorrectingValue = 2.7f;
-Vector3 stoneLocation = transform.position;
-stoneLocation.y=heightCorrectingValue;
-transform.position=stoneLocation;
+Vector3 generatorLocation = transform.position;
+generatorLocation.y=heightCorrectingValue;
+transform.position=generatorLocation;
 
-float randomValueOfX = stone.transform.localScale.x* (Random.Range (0, 2) * 2 - 1);
-Vector3  randomValueOfXposition = stone.transform.localScale;
-randomValueOfXposition.x=randomValueOfX;
-stone.transform.localScale=randomValueOfXposition;
+float randomValueOfX = cloud.transform.localScale.x* (Random.Range (0, 2) * 2 - 1);
+Vector3  randomValueOfXscale = cloud.transform.localScale;
+randomValueOfXscale.x=randomValueOfX;
+cloud.transform.localScale=randomValueOfXscale;
 
-float randomValueOfY = stone.transform.localScale.y* (Random.Range (0, 2) * 2 - 1);
-Vector3  randomValueOfYposition = stone.transform.localScale;
-randomValueOfYposition.y=randomValueOfY;
-stone.transform.localScale=randomValueOfYposition;
+float randomValueOfY = cloud.transform.localScale.y* (Random.Range (0, 2) * 2 - 1);
+Vector3  randomValueOfYscale = cloud.transform.localScale;
+randomValueOfYscale.y=randomValueOfY;
+cloud.transform.localScale=randomValueOfYscale;
 
 
 
