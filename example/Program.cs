@@ -96,7 +96,7 @@ for (int frame = 1; frame <= 600; frame++) {
 	Engine.Frame();
 	if (frame % 100 == 0) {
 		var names = Engine.scene.GroupBy(g => g.name.Replace("(Clone)", "")).Select(g => g.Key + " " + g.Count());
-		System.Console.WriteLine($"{Time.timeSinceLevelLoad:0}s: score {score.b}, boss health {bossBee.health}, bar width {bar.pixelInset.width:0.0}; {string.Join(", ", names)}");
+		System.Console.WriteLine($"{Time.timeSinceLevelLoad:0}s: score {score.points}, boss health {bossBee.health}, bar width {bar.pixelInset.width:0.0}; {string.Join(", ", names)}");
 	}
 }
 

@@ -75,14 +75,14 @@ public virtual void Update() {
 					
 			                     Instantiate(explosion, transform.position, Quaternion.identity);
                    		         Destroy(incoming.gameObject);                    
-                   	         	 score.b+=10;
+                   	         	 score.points+=10;
                    	         	 health--;
 								// A hit turns the boss red; Update fades it back to white.
 								GetComponent<Renderer>().material.color = Color.red;
 			}		else if(incoming.gameObject.tag == "greenBallSpecial") {
 									Instantiate(explosion, transform.position, Quaternion.identity);
                      		         Destroy(incoming.gameObject);
-                     	         	 score.b+=30;
+                     	         	 score.points+=30;
 									// A special hit costs the boss 2 health and the ball survives.
 									health=health-2;
 									

@@ -40,12 +40,12 @@ public virtual void OnCollisionEnter(Collision incoming) {
 		Destroy (gameObject);
 		Instantiate(explosion, transform.position, transform.rotation);
 		Destroy(incoming.gameObject);
-		score.b+=10;
+		score.points+=10;
 		}
 		else if(incoming.gameObject.name.Contains("greenBallSpecial")){
 		Destroy (gameObject);
 		Instantiate(explosion, transform.position, transform.rotation);
-		score.b+=30;
+		score.points+=30;
 		}
 
 		} 

@@ -51,12 +51,12 @@ public virtual void OnTriggerEnter(Collider incoming) {
 		Destroy (gameObject);
 		Instantiate(explosion, transform.position, transform.rotation);
 		Destroy(incoming.gameObject);
-		score.b+=10;
+		score.points+=10;
 		}
 		else if(incoming.gameObject.tag == "greenBallSpecial") {
 		Destroy (gameObject);
 		Instantiate(explosion, transform.position, transform.rotation);
-		score.b+=30;
+		score.points+=30;
 		}
 
 		}

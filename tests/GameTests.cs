@@ -9,7 +9,7 @@ using Xunit;
 public class GameTests {
 	public GameTests() {
 		Engine.Reset();
-		score.b = 0;
+		score.points = 0;
 	}
 
 	static void Frames(int count, float deltaTime = 0.5f) {
@@ -212,7 +212,7 @@ public class GameTests {
 		Engine.Frame();
 		Assert.DoesNotContain(enemy, Engine.scene);
 		Assert.Equal(shotStays, Engine.scene.Contains(ball));
-		Assert.Equal(points, score.b);
+		Assert.Equal(points, score.points);
 		Assert.Equal(1, Count("explosion"));
 	}
 
@@ -233,10 +233,10 @@ public class GameTests {
 		});
 		var ball = Ball("greenBall", 7, 2);
 		Engine.Frame();
-		Assert.Equal((39, 10, false), (bossBee.health, score.b, Engine.scene.Contains(ball)));
+		Assert.Equal((39, 10, false), (bossBee.health, score.points, Engine.scene.Contains(ball)));
 		Ball("greenBallSpecial", 7, 2);
 		Engine.Frame();
-		Assert.Equal((37, 40), (bossBee.health, score.b));
+		Assert.Equal((37, 40), (bossBee.health, score.points));
 		bossBee.health = 0;
 		Engine.Frame();
 		Assert.DoesNotContain(boss, Engine.scene);
@@ -267,7 +267,7 @@ public class GameTests {
 	[Fact]
 	public void PointsOfANewGameReachTheScoreScreen() {
 		new GameObject("score").AddComponent<score>();
-		score.b = 90;
+		score.points = 90;
 		Enemy("bee", 3, 2);
 		Enemy("bee", 5, 2);
 		Engine.Frame();
