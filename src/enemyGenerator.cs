@@ -15,7 +15,7 @@ public virtual void Start() {
 
 public virtual void newOne() {
 
-   GameObject temp = (GameObject)Instantiate(prefab1, transform.position, transform.rotation);
+   Instantiate(prefab1, transform.position, transform.rotation);
    
 }
 }

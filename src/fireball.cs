@@ -13,7 +13,7 @@ public Texture[] beeTexturesPack;
 public Renderer mat;
 
 public virtual void Start() {
-		mat = (Renderer) GetComponent("Renderer");
+		mat = GetComponent<Renderer>();
 }
 
 	

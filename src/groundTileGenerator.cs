@@ -23,7 +23,7 @@ public virtual void Start() {
 public virtual void newOne() {
 	// Integer Range excludes 11, so values run 0 to 10; 0 matches no case and reuses the previous
 	// tile, tile1 at first.
-	int randomValueOfGround = Mathf.RoundToInt(Random.Range(0, 11));
+	int randomValueOfGround = Random.Range(0, 11);
 	switch (randomValueOfGround) {
 	// tile1 takes 4 of the 11 values and tile2 takes 3, so plain ground is most common.
 	case 1:

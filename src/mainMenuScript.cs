@@ -36,10 +36,9 @@ public virtual void Update() {
  }
 
 public virtual void OnGUI() {
-    bool value = true;
        // While displayLoading is true, each OnGUI pass draws helpTexture full screen and requests
        // the GamePlay scene.
-       if(displayLoading==value)
+       if(displayLoading)
         {
           GUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height),helpTexture );
           Application.LoadLevel("GamePlay");

@@ -49,7 +49,6 @@ public class Component : Object {
 	public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 	public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-	public Component GetComponent(string type) { return gameObject.components.Find(c => c.GetType().Name == type); }
 
 	internal virtual Component CopyTo(GameObject to) {
 		var c = (Component)MemberwiseClone();
