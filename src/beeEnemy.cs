@@ -29,9 +29,9 @@ public virtual void Update() {
 		// Height stays between about 0.5 and 3.5: offset 0..1 plus 1.5 plus a sine in -1..1;
 		// varies stretches the wave period.
 		var currentHeight = randomHeight+1.5f+Mathf.Sin(Time.timeSinceLevelLoad/varies+Random.Range(-0.001f,0.003f));
-		var  beeHeight = transform.position;
-		beeHeight.y=currentHeight;
-		transform.position=beeHeight;
+		var  beePosition = transform.position;
+		beePosition.y=currentHeight;
+		transform.position=beePosition;
 		//this is important to destroy the enemy who has left the screen
 		if (transform.position.x<=-2){
 		Destroy (gameObject);
